@@ -1,0 +1,40 @@
+using RalvoTix.Core.Repositories;
+using RalvoTix.Core.Repositories.Model.Verim.Tables.CariTables;
+using RalvoTix.Entity.Models;
+using RalvoTix.Entity.Models.Verim.Tables.CariTables;
+using RalvoTix.Entity.Models.Verim.Tables.DepoTables;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
+using System.Collections.Generic;
+using static RalvoTix.Core.Tools.Constants;
+
+namespace RalvoTix.Data.Repositories.Model.Verim.Tables.CariKartTables
+{
+    public class CariKartRepository : RepositoryVerim<CariKart>, ICariKartRepository
+    {
+        public CariKartRepository(AppVerimContext context) : base(context)
+        {
+
+        }
+
+        public async Task<IEnumerable<CariKart>> GetCariKartsFromPlasiyer(int plasiyerId)
+        {
+            return await _context.CariKarts.Where(fd => fd.Plasiyer_FID == plasiyerId).ToListAsync();
+        }
+
+        public async void CariKartBakim(int cariKartId)
+        {
+            List<SqlParameter> parameters = new List<SqlParameter>()
+            {
+                new SqlParameter("@cariKart_ID", cariKartId),
+            };
+
+            var result = await Task.Run(() => _context.CariKarts.FromSqlRaw(" EXEC SP$BakimCariKartToplamlariTEK @cariKart_ID", parameters.ToArray()));
+        }
+
+        public Task<CariKart> GetCariKartFromMailPassword(string email, string password)
+        {
+            return _context.CariKarts.Where(c => c.MAIL == email && c.WebPass == password).FirstOrDefaultAsync();
+        }
+    }
+}
