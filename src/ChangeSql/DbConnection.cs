@@ -1,6 +1,5 @@
 #nullable enable
 using System.Collections.Generic;
-using RalvoTix.Dto.View;
 using Newtonsoft.Json;
 
 namespace RalvoTix.Data.ChangeSql;

@@ -1,5 +1,4 @@
 using RalvoTix.Core.Repositories.Model.Verim.Tables.AdresTables;
-using RalvoTix.Entity.Models;
 using RalvoTix.Entity.Models.Verim.Tables.AdresTables;
 using RalvoTix.Entity.Models.Verim.Tables.BankaKartTables;
 using Microsoft.EntityFrameworkCore;

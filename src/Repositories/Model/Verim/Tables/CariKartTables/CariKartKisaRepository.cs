@@ -1,6 +1,5 @@
 using RalvoTix.Core.Repositories;
 using RalvoTix.Core.Repositories.Model.Verim.Tables.CariTables;
-using RalvoTix.Entity.Models;
 using RalvoTix.Entity.Models.Verim.Tables.CariTables;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;

@@ -1,12 +1,10 @@
 using RalvoTix.Core.Repositories;
 using RalvoTix.Core.Repositories.Model.Verim.Tables.CariTables;
-using RalvoTix.Entity.Models;
 using RalvoTix.Entity.Models.Verim.Tables.CariTables;
 using RalvoTix.Entity.Models.Verim.Tables.DepoTables;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using System.Collections.Generic;
-using static RalvoTix.Core.Tools.Constants;
 
 namespace RalvoTix.Data.Repositories.Model.Verim.Tables.CariKartTables
 {

@@ -1,0 +1,8 @@
+using RalvoTix.Entity.Models.Verim.Tables.DepoTables;
+
+namespace RalvoTix.Core.Repositories.Model.Verim.Tables.DepoTables
+{
+    public interface IDepoSayDTRepository : IRepository<DepoSayDT>
+    {
+    }
+}

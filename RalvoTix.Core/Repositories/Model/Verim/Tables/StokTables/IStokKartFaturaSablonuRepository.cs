@@ -1,0 +1,9 @@
+using RalvoTix.Entity.Models.Verim.Tables.StokTables;
+
+namespace RalvoTix.Core.Repositories.Model.Verim.Tables.StokTables
+{
+    public interface IStokKartFaturaSablonuRepository : IRepository<StokKartFaturaSablonu>
+    {
+        Task<IEnumerable<StokKartFaturaSablonu>> GetSablonsByStokId(int stokId);
+    }
+}

@@ -1,0 +1,8 @@
+using RalvoTix.Entity.Models.Verim.Tables.StokTables;
+
+namespace RalvoTix.Core.Repositories.Model.Verim.Tables.StokTables
+{
+    public interface IStokKartSablonuRepository : IRepository<StokKartSablonu>
+    {
+    }
+}

@@ -1,0 +1,20 @@
+namespace RalvoTix.Dto.Model.Verim.Tables.FaturaTables
+{
+    public class FaturaDetayDto
+    {
+        public int SiraNo { get; set; }
+        public int? FaturaDetayId { get; set; }
+        public int? SepetId { get; set; }
+        public int? StokKartId { get; set; }
+        public string Birimi { get; set; }
+        public decimal? BirimFiyat { get; set; }
+        public decimal? Miktar { get; set; }
+        public decimal? Toplam { get; set; }
+        public string OZELKOD3 { get; set; }
+        public bool? TakimUrun { get; set; }
+        public string REFBIRIMI { get; set; }
+        public decimal? REFCARP { get; set; }
+        public string BARKOD { get; set; }
+        public decimal? IND { get; set; }
+    }
+}

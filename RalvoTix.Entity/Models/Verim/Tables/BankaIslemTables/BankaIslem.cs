@@ -1,0 +1,75 @@
+namespace RalvoTix.Entity.Models.Verim.Tables.BankaIslemTables
+{
+    public class BankaIslem
+    {
+        public int BankaIslem_ID { get; set; }
+        public int? BankaKart_FID { get; set; }
+        public int? Fatura_FID { get; set; }
+        public int? KasaKart_FID { get; set; }
+        public int? KarsiBankaKart_FID { get; set; }
+        public int? KarsiBankaIslem_FID { get; set; }
+        public int? CariKart_FID { get; set; }
+        public int? Plasiyer_FID { get; set; }
+        public int? KasaIslem_FID { get; set; }
+        public int? CekKart_FID { get; set; }
+        public string BANKAHESAPNO { get; set; }
+        public string BANKAHESAPADI { get; set; }
+        public string CARIHESAPNO { get; set; }
+        public string ISLEMTIPI { get; set; }
+        public DateTime? TARIH { get; set; }
+        public TimeSpan? SAAT { get; set; }
+        public string OZELKOD { get; set; }
+        public string BELGENO { get; set; }
+        public string ACIKLAMA { get; set; }
+        public decimal? BORC { get; set; }
+        public decimal? ALACAK { get; set; }
+        public decimal? TLBORC { get; set; }
+        public decimal? TLALACAK { get; set; }
+        public decimal? DOVIZBORC { get; set; }
+        public decimal? DOVIZALACAK { get; set; }
+        public string PARABIRIMI { get; set; }
+        public decimal? ISLEMKURU { get; set; }
+        public decimal? CARIKURU { get; set; }
+        public string CARIDOVIZI { get; set; }
+        public string SERINO { get; set; }
+        public decimal? MASRAF { get; set; }
+        public decimal? POSORANI { get; set; }
+        public string CARIHESAPADI { get; set; }
+        public string IslemKodu { get; set; }
+        public string DONEMNO { get; set; }
+        public string SATICIADI { get; set; }
+        public string ONAY { get; set; }
+        public bool? TMP_Virman { get; set; }
+        public int? CekBordroDT_FID { get; set; }
+        public int? OzelKod_FID { get; set; }
+        public string TURU { get; set; }
+        public decimal? BakiyeBorc { get; set; }
+        public decimal? BakiyeAlacak { get; set; }
+        public string Muhasebe { get; set; }
+        public int? Sube_FID { get; set; }
+        public int? CekBordro_FID { get; set; }
+        public DateTime? FaizTarihi { get; set; }
+        public bool? VadeUygula { get; set; }
+        public int? VFDekontisl_FID { get; set; }
+        public decimal? VadeFarki { get; set; }
+        public bool? Upt_Flg { get; set; }
+        public int? WebOdeme_FID { get; set; }
+        public int? IslemHesapPlani_FID { get; set; }
+        public string Rota { get; set; }
+        public int? KrediCariKart_FID { get; set; }
+        public bool? TaksitOdemesi { get; set; }
+        public int? TaksitPlaniDT_FID { get; set; }
+        public int? TaksitPlani_FID { get; set; }
+        public int? BankaFisi_FID { get; set; }
+        public string MASRAFCARIKODU { get; set; }
+        public string MASRAFCARIADI { get; set; }
+        public int? MasrafCariKart_FID { get; set; }
+        public string KurDurumu { get; set; }
+        public int? MasrafDekontIsl_FID { get; set; }
+        public int? BankaKrediDT_FID { get; set; }
+        public int? BankaKredi_FID { get; set; }
+        public string IslemAltKodu { get; set; }
+        public bool? Aktarim { get; set; }
+        public DateTime? VADESI { get; set; }
+    }
+}
