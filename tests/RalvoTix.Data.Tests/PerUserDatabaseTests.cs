@@ -1,12 +1,34 @@
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using RalvoTix.Data.ChangeSql;
+using RalvoTix.Entity.Models.Verim.Tables.CariTables;
+using RalvoTix.Entity.Models.VerimSql.Tables;
 using Xunit;
 
 namespace RalvoTix.Data.Tests
 {
+    [Collection("StandIn")]
     public class PerUserDatabaseTests
     {
+        [Fact]
+        public async Task EachUserSeesOnlyHisOwnCompanyDataAndBothShareTheCentralDatabase()
+        {
+            var demo = Contexts.UnitOfWork("demo");
+            await demo.CariKartRepository.AddAsync(new CariKart { HESAPKODU = "ONLY-DEMO" });
+            var demoSql = Contexts.UnitOfWorkSql("demo");
+            var firma = new Firma { FirmaUnvani = "Shared firm" };
+            await demoSql.FirmaRepository.AddAsync(firma);
+            demo.Commit();
+            demoSql.Commit();
+
+            var cards = await Contexts.UnitOfWork("demo").CariKartRepository.GetAllAsync();
+            var cardsOfDemo2 = await Contexts.UnitOfWork("demo2").CariKartRepository.GetAllAsync();
+            Assert.Contains(cards, c => c.HESAPKODU == "ONLY-DEMO");
+            Assert.DoesNotContain(cardsOfDemo2, c => c.HESAPKODU == "ONLY-DEMO");
+            var seenByDemo2 = await Contexts.UnitOfWorkSql("demo2").FirmaRepository.GetByFirmaId(firma.FirmaId);
+            Assert.Equal("Shared firm", Assert.Single(seenByDemo2).FirmaUnvani);
+        }
+
         [Fact]
         public void SignedInUserGetsHisOwnConnectionStringsFromDbConnectionJson()
         {
