@@ -7,7 +7,8 @@ namespace RalvoTix.Data.Tests
     /// <summary>
     /// Starts the SQL Server stand-in on a free loopback port, points the tests' own
     /// DbConnection.json at it (users demo and demo2, each with his own company database, one
-    /// central database) and creates the model's tables once per database with EnsureCreated.
+    /// central database; user bos with a company database that has no tables) and creates the
+    /// model's tables once per database with EnsureCreated.
     /// </summary>
     public sealed class StandInFixture : IDisposable
     {
@@ -23,6 +24,8 @@ namespace RalvoTix.Data.Tests
             {
                 new { name = "demo", dbconnection = ConnectionString("TestDemo"), dbconnectionsql = ConnectionString("TestMerkez") },
                 new { name = "demo2", dbconnection = ConnectionString("TestDemo2"), dbconnectionsql = ConnectionString("TestMerkez") },
+                // A company database whose tables were never created.
+                new { name = "bos", dbconnection = ConnectionString("TestEmpty"), dbconnectionsql = ConnectionString("TestMerkez") },
             };
             File.WriteAllText("DbConnection.json", JsonConvert.SerializeObject(entries));
             using (var context = Contexts.Verim("demo")) context.Database.EnsureCreated();

@@ -26,7 +26,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.CariKartTables
                 new SqlParameter("@cariKart_ID", cariKartId),
             };
 
-            var result = await Task.Run(() => _context.CariKartKisas.FromSqlRaw(" EXEC SP$BakimCariKartToplamlariTEK @cariKart_ID", parameters.ToArray()));
+            await _context.Database.ExecuteSqlRawAsync(" EXEC SP$BakimCariKartToplamlariTEK @cariKart_ID", parameters.ToArray());
         }
 
     }

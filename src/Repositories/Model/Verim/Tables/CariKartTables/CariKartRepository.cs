@@ -27,7 +27,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.CariKartTables
                 new SqlParameter("@cariKart_ID", cariKartId),
             };
 
-            var result = await Task.Run(() => _context.CariKarts.FromSqlRaw(" EXEC SP$BakimCariKartToplamlariTEK @cariKart_ID", parameters.ToArray()));
+            await _context.Database.ExecuteSqlRawAsync(" EXEC SP$BakimCariKartToplamlariTEK @cariKart_ID", parameters.ToArray());
         }
 
         public Task<CariKart> GetCariKartFromMailPassword(string email, string password)
