@@ -3,7 +3,7 @@ namespace RalvoTix.Entity.Models.Verim.Tables.SecenekTables
     public class Secenek
     {
         public int Secenek_ID { get; set; }
-        public bool? RISKLIMITI { get; set; }
+        public decimal? RISKLIMITI { get; set; }
         public bool? KURCEK { get; set; }
         public string BARKODACIKLAMA { get; set; }
         public int? FiyatGrubu_FID { get; set; }

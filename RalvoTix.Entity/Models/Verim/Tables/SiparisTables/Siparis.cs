@@ -37,7 +37,7 @@ namespace RalvoTix.Entity.Models.Verim.Tables.SiparisTables
         public decimal? OTV { get; set; }
         public decimal? MASRAF { get; set; }
         public decimal? TEVKIFAT_KDVSI { get; set; }
-        public string TEVKIFAT { get; set; }
+        public bool? TEVKIFAT { get; set; }
         public TimeSpan? SAAT { get; set; }
         public string OZELKOD2 { get; set; }
         public string OZELKOD3 { get; set; }

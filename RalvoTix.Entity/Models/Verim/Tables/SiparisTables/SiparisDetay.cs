@@ -52,7 +52,7 @@ namespace RalvoTix.Entity.Models.Verim.Tables.SiparisTables
         public decimal? IND5 { get; set; }
         public decimal? TOPLAMMALIYET { get; set; }
         public decimal? MASRAF { get; set; }
-        public string TEVKIFAT { get; set; }
+        public bool? TEVKIFAT { get; set; }
         public decimal? TEVKIFAT_KDVSI { get; set; }
         public string SIPARISNO { get; set; }
         public decimal? KALAN { get; set; }
@@ -73,7 +73,7 @@ namespace RalvoTix.Entity.Models.Verim.Tables.SiparisTables
         public decimal? EKFIYAT1 { get; set; }
         public string ISLEMKODU { get; set; }
         public string DURUMKODU { get; set; }
-        public string TMP_Serino { get; set; }
+        public bool? TMP_Serino { get; set; }
         public string STOKDOVIZI { get; set; }
         public int? OzelKod_FID { get; set; }
         public int? OzelKod2_FID { get; set; }

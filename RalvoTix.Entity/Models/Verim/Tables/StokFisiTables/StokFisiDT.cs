@@ -7,7 +7,7 @@ namespace RalvoTix.Entity.Models.Verim.Tables.StokFisiTables
         public int? StokKart_FID { get; set; }
         public int? Depolar_FID { get; set; }
         public int? Depolar_FID2 { get; set; }
-        public string TMP_Serino { get; set; }
+        public bool? TMP_Serino { get; set; }
         public DateTime? ISLEMTARIHI { get; set; }
         public string DONEM { get; set; }
         public string TURU { get; set; }
