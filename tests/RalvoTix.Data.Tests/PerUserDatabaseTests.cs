@@ -46,6 +46,10 @@ namespace RalvoTix.Data.Tests
                 Assert.NotEqual(Target(verim.Database.GetConnectionString()), Target(verim2.Database.GetConnectionString()));
             }
             Assert.Null(DbManager.GetDbConnectionString("nobody"));
+            using (var unknown = Contexts.Verim("nobody"))
+            {
+                Assert.ThrowsAny<Exception>(() => unknown.Database.OpenConnection());
+            }
             Assert.Null(DbManager.GetDbConnectionStringSQL("nobody"));
         }
 
