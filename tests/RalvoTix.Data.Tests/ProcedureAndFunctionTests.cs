@@ -89,20 +89,13 @@ namespace RalvoTix.Data.Tests
             var kisa = Assert.Single(await Contexts.UnitOfWork().CariKartKisaRepository.GetCariKartsFromPlasiyer(9701));
             await Save(new KasaIslem { CariKart_FID = kisa.CariKart_ID, ALACAK = 20 });
 
-            Contexts.UnitOfWork().CariKartRepository.CariKartBakim(card.CariKart_ID);
-            Contexts.UnitOfWork().CariKartKisaRepository.CariKartBakim(kisa.CariKart_ID);
+            await Contexts.UnitOfWork().CariKartRepository.CariKartBakim(card.CariKart_ID);
+            await Contexts.UnitOfWork().CariKartKisaRepository.CariKartBakim(kisa.CariKart_ID);
 
-            // CariKartBakim is async void: wait for its effect.
-            CariKart saved = null;
-            CariKartKisa savedKisa = null;
-            for (int i = 0; i < 100 && (saved?.BAKIYEBORC != 50 || savedKisa?.BAKIYEALACAK == null); i++)
-            {
-                await Task.Delay(100);
-                saved = await Contexts.UnitOfWork().CariKartRepository.GetByIdAsync(card.CariKart_ID);
-                savedKisa = (await Contexts.UnitOfWork().CariKartKisaRepository.GetCariKartsFromPlasiyer(9701)).Single();
-            }
+            var saved = await Contexts.UnitOfWork().CariKartRepository.GetByIdAsync(card.CariKart_ID);
+            var savedKisa = (await Contexts.UnitOfWork().CariKartKisaRepository.GetCariKartsFromPlasiyer(9701)).Single();
             Assert.Equal((50m, 0m), (saved.BAKIYEBORC, saved.BAKIYEALACAK));
-            Assert.True(savedKisa.BAKIYEALACAK >= 20);
+            Assert.Equal(20m, savedKisa.BAKIYEALACAK);
         }
 
         [Fact]

@@ -5,6 +5,6 @@ namespace RalvoTix.Core.Repositories.Model.Verim.Tables.CariTables
     public interface ICariKartKisaRepository : IRepository<CariKartKisa>
     {
         Task<IEnumerable<CariKartKisa>> GetCariKartsFromPlasiyer(int plasiyerId);
-        void CariKartBakim(int cariKartId);
+        Task CariKartBakim(int cariKartId);
     }
 }

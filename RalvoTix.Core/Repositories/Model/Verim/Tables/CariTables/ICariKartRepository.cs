@@ -5,7 +5,7 @@ namespace RalvoTix.Core.Repositories.Model.Verim.Tables.CariTables
     public interface ICariKartRepository : IRepository<CariKart>
     {
         Task<IEnumerable<CariKart>> GetCariKartsFromPlasiyer(int plasiyerId);
-        void CariKartBakim(int cariKartId);
+        Task CariKartBakim(int cariKartId);
         Task<CariKart> GetCariKartFromMailPassword(string email, string password);
     }
 }

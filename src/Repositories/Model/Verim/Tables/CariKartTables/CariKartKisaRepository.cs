@@ -19,7 +19,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.CariKartTables
             return await _context.CariKartKisas.Where(fd => fd.Plasiyer_FID == plasiyerId).ToListAsync();
         }
 
-        public async void CariKartBakim(int cariKartId)
+        public async Task CariKartBakim(int cariKartId)
         {
             List<SqlParameter> parameters = new List<SqlParameter>()
             {
