@@ -28,7 +28,8 @@ namespace SqlServerStandIn
         }
 
         // int, bigint, smallint, tinyint, bit, decimal, float, real, datetime, datetime2, date, time,
-        // uniqueidentifier, nvarchar, nchar, varchar, char, varbinary, binary, or table (a TVP).
+        // uniqueidentifier, nvarchar, nchar, varchar, char, varbinary, binary, ntext (an RPC argument only),
+        // or table (a TVP).
         public string Name { get; }
 
         // Characters for text types, bytes for binary types, -1 for max.

@@ -62,7 +62,7 @@ namespace SqlServerStandIn
         }
 
         // Reads TYPE_INFO (MS-TDS 2.2.5.4) of the types SqlClient sends; a table-valued parameter
-        // type is returned as SqlType "table".
+        // type is returned as SqlType "table", NTEXT (sent for text over 4000 characters) as "ntext".
         public SqlType TypeInfo()
         {
             byte token = Byte();
@@ -88,6 +88,10 @@ namespace SqlServerStandIn
                     bool unicode = token is 0xE7 or 0xEF;
                     string name = token == 0xE7 ? "nvarchar" : token == 0xEF ? "nchar" : token == 0xA7 ? "varchar" : "char";
                     return new SqlType(name, maxLength == 0xFFFF ? -1 : unicode ? maxLength / 2 : maxLength, 0, 0);
+                case 0x63:
+                    UInt32();
+                    Bytes(5);
+                    return new SqlType("ntext", -1, 0, 0);
                 case 0xA5 or 0xAD:
                     int binaryLength = UInt16();
                     return new SqlType(token == 0xA5 ? "varbinary" : "binary", binaryLength == 0xFFFF ? -1 : binaryLength, 0, 0);
@@ -106,6 +110,9 @@ namespace SqlServerStandIn
             switch (type.Name)
             {
                 case "table": return ReadTable(type);
+                case "ntext":
+                    int textLength = (int)UInt32();
+                    return textLength == -1 ? DBNull.Value : Encoding.Unicode.GetString(Bytes(textLength));
                 case "nvarchar":
                 case "nchar":
                 case "varchar":

@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using RalvoTix.Entity.Models.Verim.Tables.DepartmanTables;
+using RalvoTix.Entity.Models.Verim.Tables.KasaIslemTables;
 using RalvoTix.Entity.Models.Verim.Tables.MasaTables;
 using RalvoTix.Entity.Models.VerimSql.Tables;
 using Xunit;
@@ -39,6 +40,24 @@ namespace RalvoTix.Data.Tests
             var reader = Contexts.UnitOfWorkSql();
             Assert.Equal("kasiyer", (await reader.KullaniciRepository.GetByIdAsync(kullanici.KullaniciId)).KullaniciAdi);
             Assert.Equal("Kasiyer firması", (await reader.FirmaRepository.GetByIdAsync(firma.FirmaId)).FirmaUnvani);
+        }
+
+        [Fact]
+        public async Task CommitSavesSeveralRowsOfAWideTableInOneBatch()
+        {
+            var unitOfWork = Contexts.UnitOfWork();
+            var nakit = new KasaIslem { HESAPKODU = "K-NAKIT", BORC = 125.5m, ACIKLAMA = "Nakit tahsilat", TARIH = new DateTime(2026, 12, 13) };
+            var kart = new KasaIslem { HESAPKODU = "K-KART", ALACAK = 40m, ACIKLAMA = "Kredi kartı", VadeUygula = true };
+            await unitOfWork.KasaIslemRepository.AddAsync(nakit);
+            await unitOfWork.KasaIslemRepository.AddAsync(kart);
+
+            unitOfWork.Commit();
+
+            var reader = Contexts.UnitOfWork();
+            var savedNakit = await reader.KasaIslemRepository.GetByIdAsync(nakit.KasaIslem_ID);
+            var savedKart = await reader.KasaIslemRepository.GetByIdAsync(kart.KasaIslem_ID);
+            Assert.Equal(("K-NAKIT", 125.5m, "Nakit tahsilat", new DateTime(2026, 12, 13)), (savedNakit.HESAPKODU, savedNakit.BORC.Value, savedNakit.ACIKLAMA, savedNakit.TARIH.Value));
+            Assert.Equal(("K-KART", 40m, "Kredi kartı", true), (savedKart.HESAPKODU, savedKart.ALACAK.Value, savedKart.ACIKLAMA, savedKart.VadeUygula.Value));
         }
 
         [Fact]
