@@ -33,6 +33,8 @@ namespace RalvoTix.Data.Tests
             Assert.Equal("Q75 Gıda", Assert.Single(await reader.FirmaRepository.GetByFirmaId(firma.FirmaId)).FirmaUnvani);
             Assert.Equal(new[] { 7510, 7520 }, (await reader.FirmaYetkisiRepository.GetByKullaniciId(7501)).Select(f => f.FirmaId).Order());
             Assert.Equal(7510, await reader.FirmaYetkisiRepository.GetMaxByKullaniciId(7501));
+            // User 7599 holds no firm rows.
+            Assert.Equal(0, await reader.FirmaYetkisiRepository.GetMaxByKullaniciId(7599));
             Assert.Equal(2, (await reader.KullaniciVarsayilanRepository.GetByKullaniciIdAndFirmaId(7504, 7511)).VarsayilanKasaId);
             Assert.Null(await reader.KullaniciVarsayilanRepository.GetByKullaniciIdAndFirmaId(7503, 7512));
             Assert.Equal(new[] { "A", "B" }, (await reader.FiltreYetkiRepository.GetByKullaniciIdTabloAdi(7505, "CARIKART")).Select(f => f.FILTRE).Order());

@@ -7,9 +7,11 @@ namespace RalvoTix.Data.Tests
     [Collection("StandIn")]
     public class StockTests
     {
-        private static void Sql(string sql, params object[] values)
+        private static void Sql(string sql, params object[] values) => SqlOf("demo", sql, values);
+
+        private static void SqlOf(string userName, string sql, params object[] values)
         {
-            using var context = Contexts.Verim();
+            using var context = Contexts.Verim(userName);
             context.Database.ExecuteSqlRaw(sql, values);
         }
 
@@ -17,9 +19,9 @@ namespace RalvoTix.Data.Tests
             Sql("INSERT INTO [dbo].[FIYAT] ([FiyatGrubu_FID], [StokKart_FID], [Birimi], [ParaBirimi], [BirimFiyati]) VALUES ({0}, {1}, {2}, {3}, {4})",
                 fiyatGrubu, stokId, birimi, "TL", fiyat);
 
-        private static async Task<StokKart> Card(string adi, int kategoriId, int siraNo)
+        private static async Task<StokKart> Card(string adi, int kategoriId, int siraNo, string userName = "demo")
         {
-            var unitOfWork = Contexts.UnitOfWork();
+            var unitOfWork = Contexts.UnitOfWork(userName);
             var card = new StokKart { Adi = adi, Kodu = adi, KategoriFId = kategoriId, SiraNo = siraNo, KDV = 10, DurumKodu = "DAHIL" };
             await unitOfWork.StokKartRepository.AddAsync(card);
             unitOfWork.Commit();
@@ -43,7 +45,9 @@ namespace RalvoTix.Data.Tests
             await unitOfWork.StokResimRepository.AddAsync(new StokResim { StokKart_FID = withImage.StokId, KlasorAdi = "cay/", DosyaAdi = "bardak.jpg" });
             unitOfWork.Commit();
 
-            var stoks = (await Contexts.UnitOfWork().StokKartRepository.GetStoksWithPriceByKategoriId(9501)).ToList();
+            var reader = Contexts.UnitOfWork();
+            var stoks = (await reader.StokKartRepository.GetStoksWithPriceByKategoriId(9501)).ToList();
+            Assert.Equal(2, (await reader.StokKartRepository.GetStoksWithPriceByKategoriId(9501)).Count());
 
             Assert.Equal(new[] { withImage.StokId, withoutImage.StokId }, stoks.Select(s => s.Id));
             Assert.Equal("Çay", stoks[0].Adi);
@@ -53,6 +57,13 @@ namespace RalvoTix.Data.Tests
             Assert.Equal("DAHIL", stoks[0].KdvDurumKodu);
             Assert.Equal("https://shop.example/Uploads/productsimages/cay/bardak.jpg", stoks[0].GorselUrl);
             Assert.Equal("/img/no-image.png", stoks[1].GorselUrl);
+
+            // demo2's company database holds no __ETICARETSECENEKLER row: the image URL stays relative.
+            var card = await Card("Ayran", 9505, 1, "demo2");
+            SqlOf("demo2", "INSERT INTO [dbo].[FIYAT] ([FiyatGrubu_FID], [StokKart_FID], [Birimi], [ParaBirimi], [BirimFiyati]) VALUES ({0}, {1}, {2}, {3}, {4})", 1, card.StokId, "ADET", "TL", 12m);
+            SqlOf("demo2", "INSERT INTO [dbo].[STOKRESIM] ([StokKart_FID], [KlasorAdi], [DosyaAdi]) VALUES ({0}, {1}, {2})", card.StokId, "ayran/", "sise.jpg");
+            var withoutSettings = await Contexts.UnitOfWork("demo2").StokKartRepository.GetStoksWithPriceByKategoriId(9505);
+            Assert.Equal("/Uploads/productsimages/ayran/sise.jpg", Assert.Single(withoutSettings).GorselUrl);
         }
 
         [Fact]
@@ -69,10 +80,11 @@ namespace RalvoTix.Data.Tests
             Price(1, card.StokId, "KOLI", 85);
             Sql("INSERT INTO [dbo].[BARKOD] ([StokKart_FID], [BARKODU]) VALUES ({0}, {1})", card.StokId, "8690000009503");
 
-            var birims = (await Contexts.UnitOfWork().StokKartRepository.GetBirimByStokId(card.StokId)).ToList();
-            var fiyats = (await Contexts.UnitOfWork().StokKartRepository.GetFiyatByStokId(card.StokId, 1, "ADET")).ToList();
-            var byBarcode = await Contexts.UnitOfWork().StokKartRepository.GetStokByBarkod("8690000009503");
-            var unknownBarcode = await Contexts.UnitOfWork().StokKartRepository.GetStokByBarkod("0000");
+            var reader = Contexts.UnitOfWork();
+            var birims = (await reader.StokKartRepository.GetBirimByStokId(card.StokId)).ToList();
+            var fiyats = (await reader.StokKartRepository.GetFiyatByStokId(card.StokId, 1, "ADET")).ToList();
+            var byBarcode = await reader.StokKartRepository.GetStokByBarkod("8690000009503");
+            var unknownBarcode = await reader.StokKartRepository.GetStokByBarkod("0000");
 
             Assert.Equal(new[] { ("ADET", 1m), ("KOLI", 12m) }, birims.Select(b => (b.BIRIM, b.CARPAN)).OrderBy(b => b.CARPAN));
             Assert.All(birims, b => Assert.Equal(card.StokId, b.StokKart_ID));
@@ -93,7 +105,9 @@ namespace RalvoTix.Data.Tests
             await unitOfWork.TakimUrunRepository.AddAsync(new TakimUrun { StokKart_FID = 9513, StokKart2_FID = set.StokId + 1000, StokKodu = "BAL", StokAdi = "Bal", Miktar = 1, Birimi = "KASE" });
             unitOfWork.Commit();
 
-            var items = (await Contexts.UnitOfWork().TakimUrunRepository.GetTakimStokKartWithFiyat(set.StokId)).OrderBy(i => i.StokKart_FID).ToList();
+            var reader = Contexts.UnitOfWork();
+            var items = (await reader.TakimUrunRepository.GetTakimStokKartWithFiyat(set.StokId)).OrderBy(i => i.StokKart_FID).ToList();
+            Assert.Equal(2, (await reader.TakimUrunRepository.GetTakimStokKartWithFiyat(set.StokId)).Count());
 
             Assert.Equal(new[] { 9511, 9512 }, items.Select(i => i.StokKart_FID));
             Assert.All(items, i => Assert.Equal(set.StokId, i.StokKart2_FID));

@@ -17,7 +17,7 @@ namespace RalvoTix.Data.Repositories.Model.VerimSql.Tables
 
         public async Task<int> GetMaxByKullaniciId(int id)
         {
-            return await _context.FirmaYetkisis.Where(f => f.KullaniciId == id && f.Yetki == true).MaxAsync(f => f.FirmaId);
+            return await _context.FirmaYetkisis.Where(f => f.KullaniciId == id && f.Yetki == true).MaxAsync(f => (int?)f.FirmaId) ?? 0;
         }
     }
 }

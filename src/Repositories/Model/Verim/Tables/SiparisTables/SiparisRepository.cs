@@ -103,13 +103,14 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.SiparisTables
                         };
                         int faturaId = -1;
                         var con = _context.Database.GetDbConnection();
-                        var cmd = con.CreateCommand();
+                        using var cmd = con.CreateCommand();
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.CommandText = "[dbo].[__SiparisWebIslemleri]";
                         cmd.Parameters.AddRange(parameters);
                         cmd.Connection = con;
-                        con.Open();
+                        await _context.Database.OpenConnectionAsync();
                         var result = await cmd.ExecuteScalarAsync();
+                        await _context.Database.CloseConnectionAsync();
                         faturaId = result != null && result != DBNull.Value ? Convert.ToInt32(result) : -1;
                         return faturaId;
                     }

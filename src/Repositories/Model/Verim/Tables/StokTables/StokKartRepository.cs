@@ -37,14 +37,14 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
 
             List<StokKartWithFiyatDto> stoks = new List<StokKartWithFiyatDto>();
             var connection = _context.Database.GetDbConnection();
-            var command = connection.CreateCommand();
+            using var command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "[dbo].[__TorderexPOSKategoriyeGoreStoklariGetir]";
             command.Parameters.Add(new SqlParameter("@KategoriId", SqlDbType.Int) { Value = kategoriId });
             command.Connection = connection;
             // The command runs on the context's own connection, so it has to be open before
             // ExecuteReaderAsync.
-            connection.Open();
+            await _context.Database.OpenConnectionAsync();
             using (var reader = await command.ExecuteReaderAsync())
             {
                 if (reader.HasRows)
@@ -71,7 +71,8 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
                                 var stokResimRepository = new StokResimRepository(_context);
                                 var eticaretSeceneklerRepository = new EticaretSeceneklerRepository(_context);
                                 // Only the first EticaretSecenekler row supplies the site prefix
-                                // and address, and it is read again for every kept row.
+                                // and address (without one the URL is relative), and it is read
+                                // again for every kept row.
                                 Entity.Models.Verim.Tables.SeceneklerTables.EticaretSecenekler eticaretSecenekler = (await eticaretSeceneklerRepository.GetAllAsync()).FirstOrDefault();
                                 // Only one image per card is used, even when the card has several.
                                 var resimSonuc = await stokResimRepository.GetStokResimByStokKart(stokKart.Id);
@@ -80,7 +81,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
                                     // No separator is inserted between KlasorAdi and DosyaAdi. For
                                     // example, KlasorAdi "a/" and DosyaAdi "b.jpg" end the URL in
                                     // "/Uploads/productsimages/a/b.jpg".
-                                    var resimUrl = eticaretSecenekler.WebSiteOnEki+eticaretSecenekler.WebSitesi + "/Uploads/productsimages/" + resimSonuc.KlasorAdi + resimSonuc.DosyaAdi;
+                                    var resimUrl = eticaretSecenekler?.WebSiteOnEki+eticaretSecenekler?.WebSitesi + "/Uploads/productsimages/" + resimSonuc.KlasorAdi + resimSonuc.DosyaAdi;
                                     stokKart.GorselUrl = resimUrl;
 
                                 }
@@ -96,6 +97,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
                     }
                 }
             }
+            await _context.Database.CloseConnectionAsync();
             return stoks;
         }
 
@@ -107,12 +109,12 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
         {
             List<StokBirimDto> stokBirims = new List<StokBirimDto>();
             var connection = _context.Database.GetDbConnection();
-            var command = connection.CreateCommand();
+            using var command = connection.CreateCommand();
             command.CommandType = CommandType.Text;
             command.CommandText = "SELECT * FROM [dbo].[FN$StokBirimGetir] (@StokKartId)";
             command.Parameters.Add(new SqlParameter("@StokKartId", SqlDbType.Int) { Value = stokKartId });
             command.Connection = connection;
-            connection.Open();
+            await _context.Database.OpenConnectionAsync();
             using (var reader = await command.ExecuteReaderAsync())
             {
                 if (reader.HasRows)
@@ -135,6 +137,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
                     }
                 }
             }
+            await _context.Database.CloseConnectionAsync();
             return stokBirims;
         }
         /// <summary>
@@ -145,14 +148,14 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
         {
             List<FiyatDto> stokFiyats = new List<FiyatDto>();
             var connection = _context.Database.GetDbConnection();
-            var command = connection.CreateCommand();
+            using var command = connection.CreateCommand();
             command.CommandType = CommandType.Text;
             command.CommandText = "SELECT * FROM FIYAT where FiyatGrubu_FID = @FiyatGrubu_FID and StokKart_FID = @StokKart_FID and Birimi = @Birimi";
             command.Parameters.Add(new SqlParameter("@FiyatGrubu_FID", SqlDbType.Int) { Value = fiyatGrubuId });
             command.Parameters.Add(new SqlParameter("@StokKart_FID", SqlDbType.Int) { Value = stokKartId });
             command.Parameters.Add(new SqlParameter("@Birimi", SqlDbType.VarChar) { Value = birimi });
             command.Connection = connection;
-            connection.Open();
+            await _context.Database.OpenConnectionAsync();
             using (var reader = await command.ExecuteReaderAsync())
             {
                 if (reader.HasRows)
@@ -175,6 +178,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
                     }
                 }
             }
+            await _context.Database.CloseConnectionAsync();
             return stokFiyats;
         }
 
@@ -187,13 +191,13 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
         {
             StokKart stok = new StokKart();
             var connection = _context.Database.GetDbConnection();
-            var command = connection.CreateCommand();
+            using var command = connection.CreateCommand();
             command.CommandType = CommandType.Text;
             command.CommandText = "SELECT StokKart_FID FROM BARKOD where BARKODU = @BARKODU";
             command.Parameters.Add(new SqlParameter("@BARKODU", SqlDbType.VarChar) { Value = barkod });
             
             command.Connection = connection;
-            connection.Open();
+            await _context.Database.OpenConnectionAsync();
             
             using (var reader = await command.ExecuteReaderAsync())
             {
@@ -208,6 +212,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
                     }
                 }
             }
+            await _context.Database.CloseConnectionAsync();
             return stok;
         }
     }

@@ -24,12 +24,12 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
         {
             List<TakimUrunDto> stokKartWithFiyatDtos = new List<TakimUrunDto>();
             var connection = _context.Database.GetDbConnection();
-            var command = connection.CreateCommand();
+            using var command = connection.CreateCommand();
             command.CommandType = CommandType.Text;
             command.CommandText = "SELECT * FROM TAKIMURUN where StokKart2_FID = @StokKart_FID";
             command.Parameters.Add(new SqlParameter("@StokKart_FID", SqlDbType.Int) { Value = stokKartId });
             command.Connection = connection;
-            connection.Open();
+            await _context.Database.OpenConnectionAsync();
             using (var reader = await command.ExecuteReaderAsync())
             {
                 if (reader.HasRows)
@@ -60,6 +60,7 @@ namespace RalvoTix.Data.Repositories.Model.Verim.Tables.StokTables
                     }
                 }
             }
+            await _context.Database.CloseConnectionAsync();
             return stokKartWithFiyatDtos;
         }
     }
