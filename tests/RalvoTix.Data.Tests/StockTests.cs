@@ -15,8 +15,8 @@ namespace RalvoTix.Data.Tests
             context.Database.ExecuteSqlRaw(sql, values);
         }
 
-        private static void Price(int fiyatGrubu, int stokId, string birimi, decimal fiyat) =>
-            Sql("INSERT INTO [dbo].[FIYAT] ([FiyatGrubu_FID], [StokKart_FID], [Birimi], [ParaBirimi], [BirimFiyati]) VALUES ({0}, {1}, {2}, {3}, {4})",
+        private static void Price(int fiyatGrubu, int stokId, string birimi, decimal fiyat, string userName = "demo") =>
+            SqlOf(userName, "INSERT INTO [dbo].[FIYAT] ([FiyatGrubu_FID], [StokKart_FID], [Birimi], [ParaBirimi], [BirimFiyati]) VALUES ({0}, {1}, {2}, {3}, {4})",
                 fiyatGrubu, stokId, birimi, "TL", fiyat);
 
         private static async Task<StokKart> Card(string adi, int kategoriId, int siraNo, string userName = "demo")
@@ -60,7 +60,7 @@ namespace RalvoTix.Data.Tests
 
             // demo2's company database holds no __ETICARETSECENEKLER row: the image URL stays relative.
             var card = await Card("Ayran", 9505, 1, "demo2");
-            SqlOf("demo2", "INSERT INTO [dbo].[FIYAT] ([FiyatGrubu_FID], [StokKart_FID], [Birimi], [ParaBirimi], [BirimFiyati]) VALUES ({0}, {1}, {2}, {3}, {4})", 1, card.StokId, "ADET", "TL", 12m);
+            Price(1, card.StokId, "ADET", 12m, "demo2");
             SqlOf("demo2", "INSERT INTO [dbo].[STOKRESIM] ([StokKart_FID], [KlasorAdi], [DosyaAdi]) VALUES ({0}, {1}, {2})", card.StokId, "ayran/", "sise.jpg");
             var withoutSettings = await Contexts.UnitOfWork("demo2").StokKartRepository.GetStoksWithPriceByKategoriId(9505);
             Assert.Equal("/Uploads/productsimages/ayran/sise.jpg", Assert.Single(withoutSettings).GorselUrl);
